@@ -5,6 +5,7 @@
  */
 using System;
 using System.Threading;
+using ZENBERA.Tools.Preparation.Utility;
 
 namespace ZENBERA.Tools.Preparation.Logger
 {
