@@ -120,32 +120,31 @@ public class PreparationTests
     [Fact]
     public void LogTraceFollowsLogEnable()
     {
-        string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "trace.log");
-        string mark = Guid.NewGuid().ToString();
-        try
-        {
-            LogTrace.Write("on " + mark);
-            SetLogEnable("false");
-            LogTrace.Write("off " + mark);
-        }
-        finally
-        {
-            SetLogEnable("true");
-        }
-
-        using (StreamReader reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-        {
-            string text = reader.ReadToEnd();
-            Assert.Contains("] on " + mark, text);
-            Assert.DoesNotContain("off " + mark, text);
-        }
+        // The program reads App.config once at start, so each setting runs in its own domain.
+        Assert.Contains("] on", TraceInDomain("true", "on"));
+        Assert.Equal("", TraceInDomain("false", "off"));
     }
 
-    static void SetLogEnable(string value)
+    static string TraceInDomain(string logEnable, string message)
     {
-        System.Collections.Specialized.NameValueCollection settings = ConfigurationManager.AppSettings;
-        typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(settings, false);
-        settings["LogEnable"] = value;
+        string log = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".log");
+        string config = log + ".config";
+        File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+            .Replace("key=\"LogEnable\" value=\"true\"", "key=\"LogEnable\" value=\"" + logEnable + "\"")
+            .Replace("logs/trace.log", log));
+        AppDomain domain = AppDomain.CreateDomain(logEnable, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+        domain.SetData("message", message);
+        domain.DoCallBack(TraceCallBack.Write);
+        AppDomain.Unload(domain);
+        return File.Exists(log) ? File.ReadAllText(log) : "";
+    }
+
+    static class TraceCallBack
+    {
+        public static void Write()
+        {
+            LogTrace.Write((string)AppDomain.CurrentDomain.GetData("message"));
+        }
     }
 
     [Fact]
