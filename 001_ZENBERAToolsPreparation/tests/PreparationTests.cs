@@ -58,8 +58,16 @@ public class PreparationTests
             Assert.True(Find<ucSigner>(form, "ucSigner").Visible, "step 2");
             Assert.False(Find<Button>(form, "btnNext").Enabled);
             ListView signers = Find<ListView>(form, "lvSigner");
-            signers.Items[0].Selected = true;
-            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(signers, new object[] { EventArgs.Empty });
+            Action pick = () =>
+            {
+                signers.Items[0].Selected = true;
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(signers, new object[] { EventArgs.Empty });
+            };
+            pick();
+            Find<CheckBox>(form, "cbValidToken").Checked = false;
+            Assert.False(Find<Button>(form, "btnNext").Enabled, "reloaded list has no selection");
+            Find<CheckBox>(form, "cbValidToken").Checked = true;
+            pick();
             Click(form, "btnNext");
             Assert.True(Find<ucProcess>(form, "ucProcess").Visible, "step 3");
             Assert.Single(Find<ListView>(form, "lvProcess").Items);

@@ -337,7 +337,7 @@ namespace DAEncryptionLib
                 // start position encrypted tmp file
                 dataFileStream.Seek(headerLength + signLength, SeekOrigin.Begin);
                 // Create a stream to write the encrypted file to.
-                using (FileStream fileStreamWrite = new FileStream(tmpEncryptedFile, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                using (FileStream fileStreamWrite = new FileStream(tmpEncryptedFile, FileMode.Create, FileAccess.ReadWrite))
                 {
                     int readByte;
                     while ((readByte = dataFileStream.ReadByte()) != -1)
@@ -448,7 +448,7 @@ namespace DAEncryptionLib
                             // start position encrypted tmp file
                             dataFileStream.Seek(headerLength + signLength, SeekOrigin.Begin);
                             // Create a stream to write the encrypted file to.
-                            using (FileStream fileStreamWrite = new FileStream(tmpEncryptedFile, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                            using (FileStream fileStreamWrite = new FileStream(tmpEncryptedFile, FileMode.Create, FileAccess.ReadWrite))
                             {
                                 int readByte;
                                 while ((readByte = dataFileStream.ReadByte()) != -1)
@@ -482,7 +482,7 @@ namespace DAEncryptionLib
                     // start position encrypted tmp file
                     dataFileStream.Seek(headerLength + signLength, SeekOrigin.Begin);
                     // Create a stream to write the encrypted file to.
-                    using (FileStream fileStreamWrite = new FileStream(tmpEncryptedFile, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                    using (FileStream fileStreamWrite = new FileStream(tmpEncryptedFile, FileMode.Create, FileAccess.ReadWrite))
                     {
                         int readByte;
                         while ((readByte = dataFileStream.ReadByte()) != -1)
@@ -815,7 +815,7 @@ namespace DAEncryptionLib
                 // start position encrypted tmp file
                 dataFileStream.Seek(headerLength, SeekOrigin.Begin);
                 // Create a stream to write the encrypted file to.
-                using (FileStream fileStreamWrite = new FileStream(tmpEncryptedFile, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                using (FileStream fileStreamWrite = new FileStream(tmpEncryptedFile, FileMode.Create, FileAccess.ReadWrite))
                 {
                     int readByte;
                     while ((readByte = dataFileStream.ReadByte()) != -1)

@@ -1,8 +1,8 @@
 /*
  * Lists signing certificates from Certificate.ListMyCertificates and lets the user pick one. The
  * Token and Valid Certificate boxes change which certificates are listed, and changing either one
- * reloads the list. Next is enabled only after a click leaves a row selected; SignerCertificate
- * then returns the certificate kept in that row's Tag.
+ * reloads the list and disables Next, as nothing is selected then. Next is enabled only after a
+ * click leaves a row selected; SignerCertificate then returns the certificate kept in that row's Tag.
  */
 using ZENBERA.Tools.Preparation.Utility;
 using System;
@@ -50,11 +50,13 @@ namespace ZENBERA.Tools.Preparation.UserControls
         private void cbSignerToken_CheckedChanged(object sender, EventArgs e)
         {
             LoadCertificates(cbSignerToken.Checked, cbValidToken.Checked);
+            btnNextStateChange?.Invoke(sender, new StateArgs() { Enabled = CheckNextButton() });
         }
 
         private void cbValidToken_CheckedChanged(object sender, EventArgs e)
         {
             LoadCertificates(cbSignerToken.Checked, cbValidToken.Checked);
+            btnNextStateChange?.Invoke(sender, new StateArgs() { Enabled = CheckNextButton() });
         }
 
         private void lvSigner_Click(object sender, EventArgs e)
