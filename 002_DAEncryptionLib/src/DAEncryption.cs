@@ -272,7 +272,7 @@ namespace DAEncryptionLib
             int signLength = 0;
             int headerLength = 512;
             byte[] Sign = new byte[256]; //256 bytes
-            byte[] Header = new byte[512]; //512 bytes
+            byte[] Header = new byte[headerLength]; //512 bytes
             //--Using FileStream to read header from file encoded
             try
             {
@@ -382,7 +382,7 @@ namespace DAEncryptionLib
             int signLength = 0;
             int headerLength = 512;
             byte[] Sign = new byte[256]; //256 bytes
-            byte[] Header = new byte[512]; //512 bytes
+            byte[] Header = new byte[headerLength]; //512 bytes
             //--Using FileStream to read header from file encoded
             using (FileStream fileStream = new FileStream(fileInput, FileMode.Open, FileAccess.Read))
             {
@@ -776,7 +776,7 @@ namespace DAEncryptionLib
 
             int headerLength = 512;
 
-            byte[] Header = new byte[512]; //512 bytes
+            byte[] Header = new byte[headerLength]; //512 bytes
             byte[] tmpKey = Convert.FromBase64String(base64StrKey);
             //--Using FileStream to read header from file encoded
             try
