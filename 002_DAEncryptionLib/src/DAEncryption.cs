@@ -111,7 +111,7 @@ namespace DAEncryptionLib
                     // Encrypt with Stream symetrical key
                     using (FileStream fileStreamWrite = new FileStream(fileOutput, FileMode.Create, FileAccess.ReadWrite))
                     {
-                        using (CryptoStream symetricCryptotream = new CryptoStream(fileStreamWrite, encryptor, CryptoStreamMode.Write))
+                        using (CryptoStream symmetricCryptoStream = new CryptoStream(fileStreamWrite, encryptor, CryptoStreamMode.Write))
                         {
                             //--Using FileStream to open input file
                             using (FileStream fileStreamRead = new FileStream(fileInput, FileMode.Open, FileAccess.Read))
@@ -119,7 +119,7 @@ namespace DAEncryptionLib
                                 int TmpByte;
                                 while ((TmpByte = fileStreamRead.ReadByte()) != -1)
                                 {
-                                    symetricCryptotream.WriteByte((byte)TmpByte);
+                                    symmetricCryptoStream.WriteByte((byte)TmpByte);
                                 }
                             }
                         }
